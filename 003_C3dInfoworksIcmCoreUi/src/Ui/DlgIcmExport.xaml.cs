@@ -1,0 +1,100 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+namespace C3d_InfoworksIcm_CoreUi.Ui
+{
+    public partial class DlgIcmExport
+    {
+        public DlgIcmExport(object vm)
+        {
+            InitializeComponent();
+            DataContext = vm;
+        }
+        #region Buttons
+
+        private void BtnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        private void BtnSave_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        #endregion
+
+        #region EasterEggs
+
+        /// <summary>
+        /// Fields for the hidden animation started by holding F5, Left and Right together.
+        /// </summary>
+        private bool eePlaying;
+        private double eeStopCnt;
+        private double eeSpeed = 16;
+
+        DispatcherTimer eeTimer = new DispatcherTimer();
+        private double eeImg1Moved;
+        private double eeImg2Moved;
+
+        private void EasterEggCanvas_OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (Keyboard.IsKeyDown(Key.F5) && Keyboard.IsKeyDown(Key.Left) && Keyboard.IsKeyDown(Key.Right))
+            {
+                // Resets the fields and the image position on every trigger.
+                EeSetDefaults();
+
+                if (!eePlaying)
+                {
+                    eePlaying = true;
+                    // A new timer each start. At 20 ms per tick it runs 50 times a second.
+                    eeTimer = new DispatcherTimer();
+                    eeTimer.Tick += EeTimerEvent1;
+                    eeTimer.Interval = TimeSpan.FromMilliseconds(20);
+                    eeTimer.Start();
+                }
+                else
+                {
+                    eeTimer.Stop();
+                }
+            }
+        }
+
+        private void EeTimerEvent1(object sender, EventArgs e)
+        {
+            if (Canvas.GetRight(ImgEasterEgg1) > 600)
+            {
+                eeTimer.Tick -= EeTimerEvent1;
+                return;
+            }
+
+            // Each tick moves the image right by eeSpeed pixels.
+            eeImg1Moved = Canvas.GetLeft(ImgEasterEgg1) + eeSpeed;
+            Canvas.SetLeft(ImgEasterEgg1, Canvas.GetLeft(ImgEasterEgg1) + eeSpeed);
+        }
+
+        private void EeSetDefaults()
+        {
+            eePlaying = false;
+
+            // Overrides the initial 16. At 10 px per tick and 50 ticks a second, the image moves
+            // 500 px per second.
+            eeSpeed = 10;
+            eeStopCnt = 0;
+            eeImg1Moved = 0;
+            eeImg2Moved = 0;
+
+            EasterEggCanvas1.Visibility = Visibility.Visible;
+            Canvas.SetTop(ImgEasterEgg1, 150);
+            // Starts far off to the left: 2500 px at 10 px per tick takes 250 ticks, about 5
+            // seconds, to reach the left edge.
+            Canvas.SetLeft(ImgEasterEgg1, -2500);
+            Canvas.SetRight(ImgEasterEgg1, 600);
+        }
+
+        #endregion
+    }
+}
