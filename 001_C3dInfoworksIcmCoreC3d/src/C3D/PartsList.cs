@@ -100,7 +100,7 @@ public partial class PartsList
     {
         using (Transaction transaction = Commands.db.TransactionManager.StartTransaction())
         {
-            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as PartFamily;
+            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily;
 
             // structures are usually only 1 size
             PartSize oPartSize = oPartFamily[0].GetObject(OpenMode.ForRead) as PartSize;
@@ -122,7 +122,7 @@ public partial class PartsList
     {
         using (Transaction transaction = Commands.db.TransactionManager.StartTransaction())
         {
-            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as PartFamily;
+            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily;
 
             // structures are usually only 1 size
             var oPartSize = oPartFamily[0].GetObject( OpenMode.ForRead) as PartSize;
@@ -152,7 +152,7 @@ public partial class PartsList
             {
                 foreach (ObjectId structPartId in prtFmlyIds)
                 {
-                    var structPart = transaction.GetObject(structPartId, OpenMode.ForRead) as PartFamily;
+                    var structPart = transaction.GetObject(structPartId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily;
                     // Families in the structure domain whose part type is not Structure are
                     // skipped.
                     if (structPart.PartType == PartType.Structure)
@@ -185,7 +185,7 @@ public partial class PartsList
     {
         using (Transaction transaction = Commands.db.TransactionManager.StartTransaction())
         {
-            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as PartFamily;
+            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily;
             // pipes may be a range of sizes, using pipe headings tend to be pretty consistent in description so matching is possible number for number
             // Examining some part catalogs, if a height and width is given then it is consistent in height width order, but there could be sizes skipped in the catalog
             // The section type determines which entries in the data record table that schedule tables see, so its OK to look in the data item table rather than specify a specific data item value
@@ -304,7 +304,7 @@ public partial class PartsList
     {
         using (Transaction transaction = Commands.db.TransactionManager.StartTransaction())
         {
-            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as PartFamily;
+            var oPartFamily = transaction.GetObject(prtFmlyId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily;
 
             // there maybe only 1 size, but just in case get the first matching size...
             var oPartSize = oPartFamily[0].GetObject(OpenMode.ForRead) as PartSize;
@@ -323,7 +323,7 @@ public partial class PartsList
     /// Returns the first size whose Height differs from partHeight by exactly minValue. If no size
     /// matches, the first size of the family is returned.
     /// </summary>
-    private static ObjectId FindClosestMatchingDiameterPipe(PartFamily oPartFamily,double partHeight, double minValue)
+    private static ObjectId FindClosestMatchingDiameterPipe(Autodesk.Civil.DatabaseServices.Styles.PartFamily oPartFamily,double partHeight, double minValue)
     {
         ObjectId objId = oPartFamily[0];
         bool found = false;
@@ -369,7 +369,7 @@ public partial class PartsList
     /// Returns the first size whose width mismatch equals minWidthValue and whose height also meets
     /// minHeightValue. If no size qualifies, the first size of the family is returned.
     /// </summary>
-    private static ObjectId FindClosestMatchingHeightWidthPipe(PartFamily oPartFamily, double partHeight, double partWidth, double minHeightValue, double minWidthValue)
+    private static ObjectId FindClosestMatchingHeightWidthPipe(Autodesk.Civil.DatabaseServices.Styles.PartFamily oPartFamily, double partHeight, double partWidth, double minHeightValue, double minWidthValue)
     {
         ObjectId objId = oPartFamily[0];
         bool found = false;
@@ -431,4 +431,11 @@ public partial class PartsList
         return objId;
     }
 
+    /// <summary>
+    /// A size with no material style, or one whose style was erased, gives ObjectId.Null.
+    /// </summary>
+    private static ObjectId CheckIfMaterialIdIsNull(ObjectId materialId)
+    {
+        return materialId.IsNull || materialId.IsErased ? ObjectId.Null : materialId;
+    }
 }

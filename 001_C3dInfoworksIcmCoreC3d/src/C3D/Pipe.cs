@@ -11,11 +11,8 @@ using Autodesk.Civil.Settings;
 using Autodesk.Aec.DatabaseServices;
 
 
-using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.ApplicationServices;
 
-using Autodesk.AutoCAD.Windows;
-using Autodesk.Aec.ApplicationServices;
 
 using C3d_InfoworksIcm_CoreC3d;
 using C3d_InfoworksIcm_Core.Logger;
@@ -185,7 +182,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 try
                 {
                     CivilPipe pipe = pipeId.GetObject(OpenMode.ForRead) as CivilPipe;
-                    handle = (pipe.PartFamilyId.GetObject(OpenMode.ForRead) as PartFamily).Handle.ToString();
+                    handle = (pipe.PartFamilyId.GetObject(OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily).Handle.ToString();
                 }
                 catch (System.Exception e)
                 {
@@ -694,7 +691,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 HwConduitExport hwConduit = new HwConduitExport();
 
                 // report some errors to user for checking
-                if (pipeConfig.ErrorCode == C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums.PipeFamilyError.NoPartFamilyMatch)
+                if (pipeConfig.ErrorCode == C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums.PipeFamilyError.NoMatch)
                 {
                     Logger.AddToDebugLog(true, "PreparePipeForExport", "No match on Part family, setting error codes to list");
 

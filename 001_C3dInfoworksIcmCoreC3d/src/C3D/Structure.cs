@@ -181,7 +181,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                         Autodesk.Civil.DatabaseServices.Structure struc = structId.GetObject(OpenMode.ForRead, false, false) as Autodesk.Civil.DatabaseServices.Structure;
                         // This is the handle of the part family object, not of the structure
                         // itself.
-                        structurePartFamilyHandle = (struc.PartFamilyId.GetObject(OpenMode.ForRead) as PartFamily).Handle.ToString();
+                        structurePartFamilyHandle = (struc.PartFamilyId.GetObject(OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily).Handle.ToString();
                     }
                     catch (System.Exception ex)
                     {
@@ -352,7 +352,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 {
                     // The size-name failure is reported only for non-generic families. Generic
                     // parts give an empty size without adding an error.
-                    PartFamily _partFamily = Commands.db.TransactionManager.GetObject(structure.PartFamilyId, OpenMode.ForRead) as PartFamily;
+                    Autodesk.Civil.DatabaseServices.Styles.PartFamily _partFamily = Commands.db.TransactionManager.GetObject(structure.PartFamilyId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Styles.PartFamily;
                     if (_partFamily.PartType != PartType.Generic)
                     {
                         errorList.Add($"{structure.Name}: Error getting structure part size name.");
@@ -377,7 +377,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
 
                 // A missing family match is only recorded. The structure is still exported, using
                 // whatever node and flood types structConfig holds.
-                if (structConfig.ErrorCode == ErrorCodeEnums.StructureFamilyError.NoPartFamilyMatch)
+                if (structConfig.ErrorCode == ErrorCodeEnums.StructureFamilyError.NoMatch)
                 {
                     C3d_InfoworksIcm_Core.Logger.Logger.AddToDebugLog(true, "PrepareStructureForExport", "No match on Part family, setting error codes");
                     errorList.Add(string.Format(Translation.Error_NoPartFamilyMatch, GetStructureName(_structure, ref errorList), GetStructurePartFamilyName(_structure, ref errorList)));

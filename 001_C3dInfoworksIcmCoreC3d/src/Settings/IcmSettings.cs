@@ -2,7 +2,6 @@ using C3d_InfoworksIcm_CoreC3d.ACAD;
 using C3d_InfoworksIcm_CoreUi.UiHelper;
 using C3d_InfoworksIcm_Core.Logger;
 using C3d_InfoworksIcm_CoreC3d;
-using C3d_InfoworksIcm_CoreUi.TaskDialog;
 using C3d_InfoworksIcm_CoreUi.Localization;
 
 using System;

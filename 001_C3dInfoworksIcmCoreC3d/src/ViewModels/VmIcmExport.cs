@@ -281,14 +281,14 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 
 		private void LoadNetworks()
 		{
-			List<Autodesk.Civil.DatabaseServices.Network> foundNetworks = Network.GetPipeNetworks();
+			ObservableCollection<Autodesk.Civil.DatabaseServices.Network> foundNetworks = Network.GetPipeNetworks();
 			foreach (Autodesk.Civil.DatabaseServices.Network network in foundNetworks)
 			{
 				IcmNetworkItem icmNetworkItem = new IcmNetworkItem();
 				icmNetworkItem.Name = network.Name;
 				icmNetworkItem.PartsListName = PartsList.GetPartsListName(network.PartsListId);
 				icmNetworkItem.PartsListHandle = PartsList.GetPartsListHandle(network.PartsListId);
-				icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.NoError;
+				icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.None;
 				PipeNetworks.Add(icmNetworkItem);
 			}
 
@@ -382,11 +382,11 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 
 						if (itemErrorCount > 0)
 						{
-							icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.MissingPartFamily;
+							icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.PartMappingError;
 						}
 						else
 						{
-							icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.NoError;
+							icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.None;
 						}
 
 						foundPartsList = true;
@@ -395,7 +395,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 				}
 				if (foundPartsList == false)
 				{
-					icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.MissingPartsList;
+					icmNetworkItem.ErrorCode = ErrorCodeEnums.IcmNetworkItemError.PartListError;
 				}
 			}
 		}
@@ -449,7 +449,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 		/// </summary>
 		private void ExportStructures(ObjectId netId, IcmConfigPartsList icmConfigPartsList)
 		{
-			List<ObjectId> structureIds = Network.GetStructureIdsFromNetwork(netId);
+			ObjectIdCollection structureIds = Network.GetStructureIdsFromNetwork(netId);
 			foreach (ObjectId structureId in structureIds)
 			{
 				IcmConfigStructurePartFamily matchingConfigStructureFamily = new IcmConfigStructurePartFamily();
@@ -470,8 +470,8 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 					// if we have no matching config partslist. We set a no match default and continue. 
 					// The export process will export the structure with default values.
 					matchingConfigStructureFamily.ErrorCode = ErrorCodeEnums.StructureFamilyError.NoMatch;
-					matchingConfigStructureFamily.IcmNodeType = NodeType.none;
-					matchingConfigStructureFamily.IcmFloodType = FloodType.none;
+					matchingConfigStructureFamily.IcmNodeType = NodeType.None;
+					matchingConfigStructureFamily.IcmFloodType = FloodType.None;
 				}
 				List<string> returnedLog = new List<string>();
 				NodeCollExport.Add(Structure.PrepareStructureForExport(structureId, SelectedSystemType, matchingConfigStructureFamily, ref returnedLog));

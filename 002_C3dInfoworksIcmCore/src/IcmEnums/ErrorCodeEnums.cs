@@ -24,7 +24,11 @@ namespace C3d_InfoworksIcm_Core.IcmEnums
             PartMappingsRemoved,
             PartsListNameUpdated,
             ConfigurationError,
-            NoMatch
+            NoMatch,
+            /// <summary>
+            /// A configured parts list that the drawing no longer has.
+            /// </summary>
+            NotFound
         }
 
         public enum PipeFamilyError

@@ -1,9 +1,8 @@
-using C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
+using static C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using C3d_InfoworksIcm_Core.IcmHelper;
 
 namespace C3d_InfoworksIcm_Core.IcmObjects
 {

@@ -3,7 +3,7 @@ using C3d_InfoworksIcm_Core.IcmEnums;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
+using static C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
 
 namespace C3d_InfoworksIcm_Core.IcmObjects
 {

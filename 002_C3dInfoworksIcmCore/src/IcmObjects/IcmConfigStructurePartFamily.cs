@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using C3d_InfoworksIcm_Core.IcmEnums;
-using C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
+using static C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
 using System.Xml.Serialization;
 
 namespace C3d_InfoworksIcm_Core.IcmObjects

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
+using static C3d_InfoworksIcm_Core.IcmEnums.ErrorCodeEnums;
 
 
 namespace C3d_InfoworksIcm_Core.IcmObjects

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using C3d_InfoworksIcm_CoreUi.Localization;
-using C3d_InfoworksIcm_CoreUi.UiControls.JalranixMessageBox;
+using static C3d_InfoworksIcm_CoreUi.UiControls.JalranixMessageBox;
 
 namespace C3d_InfoworksIcm_CoreUi.Ui;
 

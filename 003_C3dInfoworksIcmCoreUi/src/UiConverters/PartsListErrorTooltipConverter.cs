@@ -21,11 +21,11 @@ namespace C3d_InfoworksIcm_CoreUi.UiConverters
                     return Localization.Translation.Tooltip_PartsListError_None;
                 case ErrorCodeEnums.PartsListError.NewPartsList:
                     return Localization.Translation.Tooltip_PartsListError_NewPartsList;
-                case ErrorCodeEnums.PartsListError.ConfigurationIssue:
+                case ErrorCodeEnums.PartsListError.ConfigurationError:
                     return Localization.Translation.Tooltip_PartsListError_ConfigurationIssue;
                 case ErrorCodeEnums.PartsListError.PartMappingsRemoved:
                     return Localization.Translation.Tooltip_PartsListError_PartMappingsRemoved;
-                case ErrorCodeEnums.PartsListError.NameUpdated:
+                case ErrorCodeEnums.PartsListError.PartsListNameUpdated:
                     return Localization.Translation.Tooltip_PartsListError_NameUpdated;
                 default:
                     return Localization.Translation.Tooltip_PipeFamilyError_None;

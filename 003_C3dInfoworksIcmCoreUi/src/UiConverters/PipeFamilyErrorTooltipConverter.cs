@@ -19,13 +19,13 @@ namespace C3d_InfoworksIcm_CoreUi.UiConverters
             {
                 case ErrorCodeEnums.PipeFamilyError.None:
                     return Translation.Tooltip_PipeFamilyError_None;
-                case ErrorCodeEnums.PipeFamilyError.NewPipeFamily:
+                case ErrorCodeEnums.PipeFamilyError.NewFamily:
                     return Translation.Tooltip_PipeFamilyError_NewFamily;
-                case ErrorCodeEnums.PipeFamilyError.Shape:
+                case ErrorCodeEnums.PipeFamilyError.ShapeMapError:
                     return Translation.Tooltip_PipeFamilyError_Shape;
-                case ErrorCodeEnums.PipeFamilyError.Material:
+                case ErrorCodeEnums.PipeFamilyError.MaterialMapError:
                     return Translation.Tooltip_PipeFamilyError_Material;
-                case ErrorCodeEnums.PipeFamilyError.Import:
+                case ErrorCodeEnums.PipeFamilyError.ImportApplied:
                     return Translation.Tooltip_PipeFamilyError_Import;
                 // Values outside the listed cases, such as numbers with no named member, fall back
                 // to the None tooltip.

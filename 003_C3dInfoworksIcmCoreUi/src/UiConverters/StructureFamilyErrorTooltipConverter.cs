@@ -19,13 +19,13 @@ namespace C3d_InfoworksIcm_CoreUi.UiConverters
             {
                 case ErrorCodeEnums.StructureFamilyError.None:
                     return Translation.Tooltip_StructureFamilyError_None;
-                case ErrorCodeEnums.StructureFamilyError.NewStructureFamily:
+                case ErrorCodeEnums.StructureFamilyError.NewFamily:
                     return Translation.Tooltip_StructureFamilyError_NewFamily;
-                case ErrorCodeEnums.StructureFamilyError.NodeType:
+                case ErrorCodeEnums.StructureFamilyError.NodeTypeError:
                     return Translation.Tooltip_StructureFamilyError_NodeType;
-                case ErrorCodeEnums.StructureFamilyError.FloodType:
+                case ErrorCodeEnums.StructureFamilyError.FloodTypeError:
                     return Translation.Tooltip_StructureFamilyError_FloodType;
-                case ErrorCodeEnums.StructureFamilyError.Import:
+                case ErrorCodeEnums.StructureFamilyError.ImportApplied:
                     return Translation.Tooltip_StructureFamilyError_Import;
                 default:
                     return Translation.Tooltip_PipeFamilyError_None;

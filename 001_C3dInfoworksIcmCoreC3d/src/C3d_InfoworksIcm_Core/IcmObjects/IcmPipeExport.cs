@@ -1,4 +1,3 @@
-using C3d_InfoworksIcm_CoreC3d.Data;
 using static C3d_InfoworksIcm_Core.Constructors;
 
 namespace C3d_InfoworksIcm_Core.IcmObjects
