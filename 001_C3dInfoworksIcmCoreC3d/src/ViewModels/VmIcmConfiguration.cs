@@ -93,10 +93,9 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 				SyncPipeFamilies(partsListId, icmConfigPartsList);
 				SyncStructureFamilies(partsListId, icmConfigPartsList);
 
-				// A configured list with any family still to be mapped needs the user's attention.
-				if (icmConfigPartsList.ErrorCode != ErrorCodeEnums.PartsListError.NewPartsList &&
-					(icmConfigPartsList.PipeFamilies.Any(x => x.ErrorCode != ErrorCodeEnums.PipeFamilyError.None) ||
-					 icmConfigPartsList.StructureFamilies.Any(x => x.ErrorCode != ErrorCodeEnums.StructureFamilyError.None)))
+				// A family with an incomplete mapping makes its list a configuration error.
+				if (icmConfigPartsList.PipeFamilies.Any(x => x.ErrorCode == ErrorCodeEnums.PipeFamilyError.ShapeMapError || x.ErrorCode == ErrorCodeEnums.PipeFamilyError.MaterialMapError) ||
+					icmConfigPartsList.StructureFamilies.Any(x => x.ErrorCode == ErrorCodeEnums.StructureFamilyError.NodeTypeError || x.ErrorCode == ErrorCodeEnums.StructureFamilyError.FloodTypeError))
 				{
 					icmConfigPartsList.ErrorCode = ErrorCodeEnums.PartsListError.ConfigurationError;
 				}
