@@ -16,7 +16,7 @@ public class ConfigurationTests
     /// <summary>
     /// Maps every family of the drawing's list and saves, as a user does in the dialog.
     /// </summary>
-    private static VmIcmConfiguration ConfigureAndSave()
+    internal static VmIcmConfiguration ConfigureAndSave()
     {
         var vm = new VmIcmConfiguration();
         vm.InitializeVm(true);

@@ -19,7 +19,7 @@ public class CsvRowTests
     /// <summary>
     /// Splits a row on the commas outside quotes.
     /// </summary>
-    private static List<string> CsvCells(string row)
+    internal static List<string> CsvCells(string row)
     {
         var cells = new List<string>();
         var cell = "";

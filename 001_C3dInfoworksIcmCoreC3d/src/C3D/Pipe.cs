@@ -420,7 +420,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                     // which is used as the third point for arc2.
                     Point3d po3D = ACAD.Geometry.PolarPoints3D(new Point3d(midX, midY, 0), lineToCenter.Angle, (arc.Radius - lineToCenter.Length));
 
-                    Arc arc2 = Linework.AddArcBy3Pts(tr, Commands.db, startPointC, po3D, endPointC);
+                    Arc arc2 = Linework.AddArcBy3Pts(tr, Commands.db, endPointC, po3D, startPointC);
 
                     // In curve mode crvFactor is a fixed spacing. Otherwise it is a segment count,
                     // so a 30 m arc with a factor of 6 is sampled every 5 m, at 5, 10, 15, 20 and
@@ -807,7 +807,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                     hwNode.DwgUnits = units;
 
                     // we have to guess the correct where the node is 
-                    if (GetPipeStartZ(pipe, ref errorList) >= GetPipeEndZ(pipe, ref errorList))
+                    if (GetPipeStartZ(pipe, ref errorList) < GetPipeEndZ(pipe, ref errorList))
                     {
                         hwNode.X = GetPipeEndX(pipe, ref errorList);
                         hwNode.Y = GetPipeEndY(pipe, ref errorList);
