@@ -41,6 +41,25 @@ namespace C3d_InfoworksIcm_CoreUi.Localization
         public static string Prompt_Config_ExportSelectFileLocation => "Select the folder for the CSV file";
         #endregion
 
+        #region Import
+        /// <summary>{0} number of structures added, {1} number updated.</summary>
+        public static string ImportOutputStructMessage => "{0} structures were imported and {1} updated.";
+        /// <summary>{0} number of pipes added, {1} number updated.</summary>
+        public static string ImportOutputPipeMessage => "{0} pipes were imported and {1} updated.";
+        /// <summary>{0} number of errors.</summary>
+        public static string ImportErrorMessage => "{0} error(s) were logged.";
+        /// <summary>{0} node or conduit name, {1} part family name, {2} the family used instead.</summary>
+        public static string Error_ImportFamilyNotFound => "{0}: part family {1} is not in the parts list, so {2} was used.";
+        /// <summary>{0} conduit name, {1} part family name, {2} size used.</summary>
+        public static string Error_ImportSizeNotFound => "{0}: no size of {1} matches the conduit, so {2} was used.";
+        /// <summary>{0} conduit name, {1} node name.</summary>
+        public static string Error_ImportNodeNotFound => "{0}: node {1} was not imported, so the pipe end takes its point from the point array.";
+        /// <summary>{0} node or conduit name.</summary>
+        public static string Error_ImportFailed => "{0}: the object could not be added to the drawing.";
+        public static string Error_ImportNoPartsList => "No parts list of the drawing was chosen for the new network.";
+        public static string Prompt_Import_SelectCsv => "Select the CSV file to import";
+        #endregion
+
         #region Tooltips
         public static string Tooltip_PartsListError_None => "The parts list is configured.";
         public static string Tooltip_PartsListError_NewPartsList => "A new parts list: set the mappings of its families.";
