@@ -12,7 +12,6 @@ using C3d_InfoworksIcm_Core;
 using C3d_InfoworksIcm_Core.IcmCsvHandler;
 using C3d_InfoworksIcm_Core.IcmCsvObjects;
 using C3d_InfoworksIcm_Core.IcmObjects;
-using C3d_InfoworksIcm_Core.Logger;
 
 using C3d_InfoworksIcm_CoreC3d;
 using C3d_InfoworksIcm_CoreC3d.ACA;
