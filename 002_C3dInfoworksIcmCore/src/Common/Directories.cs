@@ -1,4 +1,3 @@
-
 namespace C3d_InfoworksIcm_Core.Common;
 
 /// <summary>
