@@ -82,8 +82,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
         internal PartsListCollection(Database database) { _database = database; }
 
-        public int Count => _ids.Count(id => !id.IsErased);
-
         public ObjectId Add(string name)
         {
             var id = _database.AddDBObject(new PartsList { Name = name });

@@ -77,8 +77,6 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
     {
         private readonly List<PropertyDefinition> _definitions = new List<PropertyDefinition>();
 
-        public int Count => _definitions.Count;
-
         public void Add(PropertyDefinition definition)
         {
             if (_definitions.Any(d => d.Name == definition.Name)) throw new ArgumentException("eDuplicateKey: " + definition.Name);

@@ -19,7 +19,7 @@ public class CsvRowTests
     /// <summary>
     /// Splits a row on the commas outside quotes.
     /// </summary>
-    internal static List<string> CsvCells(string row)
+    private static List<string> CsvCells(string row)
     {
         var cells = new List<string>();
         var cell = "";

@@ -2,6 +2,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.Civil.DatabaseServices;
 using Autodesk.Civil.DatabaseServices.Styles;
+using C3d_InfoworksIcm_Core.IcmCsvHandler;
 using C3d_InfoworksIcm_Core.IcmEnums;
 using C3d_InfoworksIcm_Core.Logger;
 using C3d_InfoworksIcm_CoreC3d;
@@ -62,22 +63,22 @@ public class ExportTests
         for (int i = 0; i < lines.Length; i++)
         {
             if (!lines[i].StartsWith("ObjectTable")) continue;
-            var headers = CsvRowTests.CsvCells(lines[i]);
+            var headers = CsvReader.SplitCsvLine(lines[i]).ToList();
             var rows = new List<Dictionary<string, string>>();
             int j = i + 3;
             for (; j < lines.Length && !lines[j].StartsWith("ObjectTable"); j++)
             {
-                var cells = CsvRowTests.CsvCells(lines[j]);
+                var cells = CsvReader.SplitCsvLine(lines[j]);
                 rows.Add(headers.Zip(cells).ToDictionary(p => p.First, p => p.Second));
             }
-            tables[rows[0]["ObjectTable"]] = (headers, CsvRowTests.CsvCells(lines[i + 1]), CsvRowTests.CsvCells(lines[i + 2]), rows);
+            tables[rows[0]["ObjectTable"]] = (headers, CsvReader.SplitCsvLine(lines[i + 1]).ToList(), CsvReader.SplitCsvLine(lines[i + 2]).ToList(), rows);
             i = j - 1;
         }
         return tables;
     }
 
     private static double[] Points(string cell) =>
-        cell.Trim('"', '{', '}').Split(',').Select(double.Parse).ToArray();
+        cell.Trim('{', '}').Split(',').Select(double.Parse).ToArray();
 
     [Fact]
     public void IcmExport_WritesTheNodeTableThenTheConduitTable()
