@@ -7,6 +7,7 @@ using C3d_InfoworksIcm_Core.Logger;
 using C3d_InfoworksIcm_CoreC3d;
 using C3d_InfoworksIcm_CoreC3d.ACA;
 using C3d_InfoworksIcm_CoreC3d.ACAD;
+using C3d_InfoworksIcm_CoreUi.Localization;
 using C3d_InfoworksIcm_CoreUi.ViewModels;
 using Xunit;
 
@@ -167,6 +168,8 @@ public class ImportTests
             "FieldDescription,Node ID,Node type,x,y,Chamber floor level,Chamber roof level,Flood type,User text 4",
             "NativeUnits,,,m,m,m AD,m AD,,",
             "hw_node,OUT1,Outfall,5,5,40,42,,Headwall",
+            "hw_node,OUT2,Outfall,6,6,40,42,Sealed,",
+            "hw_node,MH9,Break,7,7,40,42,Stored,Cast Iron Gully",
         });
 
         var vm = RunImport(path);
@@ -174,18 +177,25 @@ public class ImportTests
         Assert.Empty(vm.ConduitPropertyList);
         var structure = Parts<Structure>(drawing, NetworkNamed(drawing, "outfall").GetStructureIds())["OUT1"];
         Assert.Equal("Concentric Manhole", structure.PartFamilyName);
-        Assert.Equal(string.Format(C3d_InfoworksIcm_CoreUi.Localization.Translation.Error_ImportFamilyNotFound, "OUT1", "Headwall", "Concentric Manhole"), Assert.Single(vm.ImportStructureErrors));
+        Assert.Equal(new[]
+        {
+            string.Format(Translation.Error_ImportFamilyNotFound, "OUT1", "Headwall", "Concentric Manhole"),
+            string.Format(Translation.Error_ImportNoFamilyMatch, "OUT2", "Outfall", "Sealed", "Concentric Manhole"),
+            string.Format(Translation.Error_ImportFamilyNotFound, "MH9", "Cast Iron Gully", "Null Structure"),
+        }, vm.ImportStructureErrors);
 
         File.AppendAllLines(path, new[]
         {
-            "ObjectTable,us_node_id,link_suffix,ds_node_id,shape,conduit_height,conduit_width,us_invert,ds_invert,user_text_4",
-            "FieldDescription,US node ID,Link suffix,DS node ID,Shape ID,Height,Width,US invert level,DS invert level,User text 4",
-            "NativeUnits,,,,,mm,mm,m AD,m AD,",
-            "hw_conduit,OUT1,1,OUT1,EGG,375,375,40,40,Vitrified Clay",
+            "ObjectTable,us_node_id,link_suffix,ds_node_id,shape,conduit_height,conduit_width,us_invert,ds_invert,conduit_material,user_text_4",
+            "FieldDescription,US node ID,Link suffix,DS node ID,Shape ID,Height,Width,US invert level,DS invert level,Conduit material,User text 4",
+            "NativeUnits,,,,,mm,mm,m AD,m AD,,",
+            "hw_conduit,OUT1,1,OUT1,EGG,375,375,40,40,CONC,Vitrified Clay",
+            "hw_conduit,OUT2,1,OUT1,EGG,300,300,40,40,CONC,",
         });
         var withConduit = RunImport(path);
         var pipe = Parts<Pipe>(drawing, NetworkNamed(drawing, "outfall (1)").GetPipeIds())["OUT1.1"];
         Assert.Equal(("Concrete Pipe", "300 mm"), (pipe.PartFamilyName, pipe.PartSizeName));
-        Assert.Contains(string.Format(C3d_InfoworksIcm_CoreUi.Localization.Translation.Error_ImportFamilyNotFound, "OUT1.1", "Vitrified Clay", "Concrete Pipe"), withConduit.ImportPipeErrors);
+        Assert.Contains(string.Format(Translation.Error_ImportFamilyNotFound, "OUT1.1", "Vitrified Clay", "Concrete Pipe"), withConduit.ImportPipeErrors);
+        Assert.Contains(string.Format(Translation.Error_ImportNoFamilyMatch, "OUT2.1", "EGG", "CONC", "Concrete Pipe"), withConduit.ImportPipeErrors);
     }
 }

@@ -390,6 +390,7 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 
 			bool familyFound = false;
 			var family = PartFamily.GetStructurePartFamily(partsListId, hwNode.UserText4 ?? "", ref familyFound);
+			bool namedFamilyMissing = !familyFound && !string.IsNullOrEmpty(hwNode.UserText4);
 			if (!familyFound)
 			{
 				var configFamily = icmConfigPartsList.StructureFamilies.FirstOrDefault(x => x.IcmNodeType == hwNode.NodeType && x.IcmFloodType == hwNode.FloodType);
@@ -398,9 +399,13 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 					family = PartFamily.GetStructurePartFamily(partsListId, configFamily.PartFamily, ref familyFound);
 				}
 			}
-			if (!familyFound)
+			if (namedFamilyMissing)
 			{
 				ImportStructureErrors.Add(string.Format(Translation.Error_ImportFamilyNotFound, name, hwNode.UserText4, family.Name));
+			}
+			else if (!familyFound)
+			{
+				ImportStructureErrors.Add(string.Format(Translation.Error_ImportNoFamilyMatch, name, hwNode.NodeType, hwNode.FloodType, family.Name));
 			}
 
 			string sizeName = "";
@@ -457,6 +462,7 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 
 			bool familyFound = false;
 			var family = PartFamily.GetPipePartFamily(partsListId, hwConduit.UserText4 ?? "", ref familyFound);
+			bool namedFamilyMissing = !familyFound && !string.IsNullOrEmpty(hwConduit.UserText4);
 			if (!familyFound)
 			{
 				var configFamily = icmConfigPartsList.PipeFamilies.FirstOrDefault(x => x.IcmShape == hwConduit.Shape && x.IcmMaterial == hwConduit.ConduitMaterial);
@@ -465,9 +471,13 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 					family = PartFamily.GetPipePartFamily(partsListId, configFamily.PartFamily, ref familyFound);
 				}
 			}
-			if (!familyFound)
+			if (namedFamilyMissing)
 			{
 				ImportPipeErrors.Add(string.Format(Translation.Error_ImportFamilyNotFound, name, hwConduit.UserText4, family.Name));
+			}
+			else if (!familyFound)
+			{
+				ImportPipeErrors.Add(string.Format(Translation.Error_ImportNoFamilyMatch, name, hwConduit.Shape, hwConduit.ConduitMaterial, family.Name));
 			}
 
 			string sizeName = "";

@@ -50,6 +50,8 @@ namespace C3d_InfoworksIcm_CoreUi.Localization
         public static string ImportErrorMessage => "{0} error(s) were logged.";
         /// <summary>{0} node or conduit name, {1} part family name, {2} the family used instead.</summary>
         public static string Error_ImportFamilyNotFound => "{0}: part family {1} is not in the parts list, so {2} was used.";
+        /// <summary>{0} node or conduit name, {1} node type or shape, {2} flood type or material, {3} the family used.</summary>
+        public static string Error_ImportNoFamilyMatch => "{0}: no part family is named and none is configured for {1} and {2}, so {3} was used.";
         /// <summary>{0} conduit name, {1} part family name, {2} size used.</summary>
         public static string Error_ImportSizeNotFound => "{0}: no size of {1} matches the conduit, so {2} was used.";
         /// <summary>{0} conduit name, {1} node name.</summary>
