@@ -289,14 +289,6 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 		{
 			PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}
-
-		public void TriggerChanged(string propertyName)
-		{
-			if (PropertyChanged != null)
-			{
-				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-			}
-		}
 		#endregion
 
 	}

@@ -228,8 +228,8 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 		public List<IcmImportedConduit> IcmImportedConduits { get; set; }
 
 		/// <summary>
-		/// The messages, ExitWithoutImport and ProceedProcess raise no change notification. Bound
-		/// views learn of new values only through TriggerChanged.
+		/// The messages, ExitWithoutImport and ProceedProcess raise no change notification: the
+		/// report window is opened after the import and reads them then.
 		/// </summary>
 		public string OutputStructMessage { get; set; }
 
@@ -720,14 +720,6 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 		protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
 		{
 			PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-		}
-
-		public void TriggerChanged(string propertyName)
-		{
-			if (PropertyChanged != null)
-			{
-				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-			}
 		}
 		#endregion
 
