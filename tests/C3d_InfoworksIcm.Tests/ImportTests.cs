@@ -95,6 +95,7 @@ public class ImportTests
         Assert.Equal(51.35 + 0.15, first.EndPoint.Z, 6);
         Assert.Equal("N2.1:1", XData.GetMultiSegmentObjectData(second.ObjectId));
         Assert.Equal("N2.1:1", XData.GetMultiSegmentObjectData(structures["IcmPipeStructure1"].ObjectId));
+        Assert.Null(XData.GetMultiSegmentObjectData(c1.ObjectId));
 
         Assert.Equal("N1", PropertySetHelpers.GetPropertySetDefinitionValueFromEntity(n1.ObjectId, Constructors.StructurePropertySetName, "node_id"));
         Assert.Equal("Lost", PropertySetHelpers.GetPropertySetDefinitionValueFromEntity(n1.ObjectId, Constructors.StructurePropertySetName, "flood_type"));
@@ -110,6 +111,13 @@ public class ImportTests
         var zoomed = Commands.ed.GetCurrentView();
         Assert.NotEqual(view.CenterPoint, zoomed.CenterPoint);
         Assert.Equal((124.75, 220.0), (zoomed.CenterPoint.X, zoomed.CenterPoint.Y));
+
+        // Another run into the same network: its temporary names are taken, so they get a suffix.
+        var more = Path.Combine(drawing.Folder, "more.csv");
+        File.WriteAllText(more, File.ReadAllText(Data("network.csv")).Replace("hw_conduit,N2,1,", "hw_conduit,N2,2,"));
+        RunImport(more, v => (v.ImportMode, v.UpdateNetworkName) = (true, "network"));
+        Assert.Contains("IcmPipeStructure1 - (1)", Parts<Structure>(drawing, network.GetStructureIds()).Keys);
+        Assert.Contains("IcmPipeSegment2 - (1)", Parts<Pipe>(drawing, network.GetPipeIds()).Keys);
     }
 
     [Fact]

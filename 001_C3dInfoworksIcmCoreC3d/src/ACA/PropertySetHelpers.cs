@@ -60,6 +60,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
                     // definition can only be attached to objects of that class.
                     def.SetAppliesToFilter(appliesTo, false);
                     dic.AddNewRecord(propSetName, def);
+                    tr.AddNewlyCreatedDBObject(def, true);
 
                     tr.Commit();
                 }
@@ -107,7 +108,10 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
 
                         // Opened for write only once a new property must be added, so a list with
                         // nothing new leaves the definition untouched.
-                        psd.UpgradeOpen();
+                        if (!psd.IsWriteEnabled)
+                        {
+                            psd.UpgradeOpen();
+                        }
 
                         var newDef = new PropertyDefinition();
                         newDef.SetToStandard(Commands.db);
@@ -301,7 +305,10 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
 
                     // We have found the Key in "Property Set Definitions", now apply the value
 
-                    pset.UpgradeOpen();
+                    if (!pset.IsWriteEnabled)
+                    {
+                        pset.UpgradeOpen();
+                    }
                     var propId = pset.PropertyNameToId(PD.Name);
                     try
                     {

@@ -40,7 +40,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ACAD
 
         /// <summary>
         /// Returns the last value in the buffer, which is the group string, since the application
-        /// name comes first.
+        /// name comes first; null when the entity has none.
         /// </summary>
         public static string GetMultiSegmentObjectData(ObjectId objId)
         {
@@ -50,6 +50,12 @@ namespace C3d_InfoworksIcm_CoreC3d.ACAD
                 Entity ent = objId.GetObject(OpenMode.ForRead) as Entity;
                 using (ResultBuffer rb = ent.GetXDataForApplication("InfoworksIcmConverter-MultiSegConduit"))
                 {
+                    // An entity with no data for this application has no buffer.
+                    if (rb is null)
+                    {
+                        return value;
+                    }
+
                     ResultBufferEnumerator reb = rb.GetEnumerator();
 
                     while (reb.MoveNext())

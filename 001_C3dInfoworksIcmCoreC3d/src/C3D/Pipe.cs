@@ -101,7 +101,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         }
 
         /// <summary>
-        /// The finally block always commits and sets ok to true, including after the catch.
+        /// The finally block always commits; ok is true only when the name was set.
         /// </summary>
         static bool UpdatePipeName(ObjectId pipeId, string name)
         {
@@ -112,6 +112,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 {
                     CivilPipe pipe = pipeId.GetObject(OpenMode.ForWrite) as CivilPipe;
                     pipe.Name = name;
+                    ok = true;
                 }
                 catch (System.Exception e)
                 {
@@ -120,7 +121,6 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 finally
                 {
                     tr.Commit();
-                    ok = true;
                 }
             }
 

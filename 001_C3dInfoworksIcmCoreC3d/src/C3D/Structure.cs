@@ -63,6 +63,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                     // catch.
                     Autodesk.Civil.DatabaseServices.Structure struc = structId.GetObject(OpenMode.ForWrite, false, false) as Autodesk.Civil.DatabaseServices.Structure;
                     struc.Name = name;
+                    _result = true;
                 }
                 catch (System.Exception)
                 {
@@ -71,7 +72,6 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 finally
                 {
                     tr.Commit();
-                    _result = true;
                 }
             }
             return _result;

@@ -43,6 +43,7 @@ namespace C3d_InfoworksIcm_CoreC3d.Extensions
                     // attaches only to that object type.
                     dpsdf.SetAppliesToFilter(coll, false);
                     dpsd.AddNewRecord(propSetName, dpsdf);
+                    tr.AddNewlyCreatedDBObject(dpsdf, true);
                 }
 
                 // Looked up after the possible insert, so an existing set and a newly created one
@@ -59,8 +60,11 @@ namespace C3d_InfoworksIcm_CoreC3d.Extensions
                     }
                 }
                 // Opened for read for the name check, and only upgraded to write once a property
-                // must be added.
-                psdef.UpgradeOpen();
+                // must be added; a definition made above is open for write already.
+                if (!psdef.IsWriteEnabled)
+                {
+                    psdef.UpgradeOpen();
+                }
                 PropertyDefinition pdef = new PropertyDefinition();
                 pdef.SetToStandard(db);
                 pdef.SubSetDatabaseDefaults(db);

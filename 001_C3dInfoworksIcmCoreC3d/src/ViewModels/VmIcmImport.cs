@@ -576,6 +576,11 @@ namespace C3d_InfoworksIcm_CoreUi.ViewModels
 
 				ObjectId pipeId = ObjectId.Null;
 				Network.AddLinePipeToNetwork(netId, familyId, sizeId, new LineSegment3d(new Point3d(points[i].X, points[i].Y, startInvert), new Point3d(points[i + 1].X, points[i + 1].Y, endInvert)), ref pipeId, false);
+				if (pipeId.IsNull)
+				{
+					ImportPipeErrors.Add(string.Format(Translation.Error_ImportFailed, name));
+					return;
+				}
 				string segmentName = i == 0 ? name : Constructors.CurvedPipeTemporaryName + (++_temporaryCount);
 				Pipe.AttemptToUpdatePipeName(pipeId, ref segmentName);
 				Pipe.ConnectPipeToStructures(pipeId, segmentStartId, segmentEndId);
