@@ -214,7 +214,7 @@ namespace C3d_InfoworksIcm_CoreC3d
             // call fails.
             var readmePath = System.IO.Path.Combine(Directories.AssemblyDirectory(), "Resources\\en-US\\Autodesk InfoWorks ICM Import-Export for Civil 3D Readme.pdf");
             // Shell execute opens the PDF with whatever viewer the system has registered for it.
-            var process = new Process { StartInfo = new ProcessStartInfo(readmePath) { UseShellExecute = true } };
+            using var process = new Process { StartInfo = new ProcessStartInfo(readmePath) { UseShellExecute = true } };
             process.Start();
         }
 

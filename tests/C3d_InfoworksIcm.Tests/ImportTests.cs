@@ -199,10 +199,16 @@ public class ImportTests
             "NativeUnits,,,,,mm,mm,m AD,m AD,,",
             "hw_conduit,OUT1,1,OUT1,EGG,375,375,40,40,CONC,Vitrified Clay",
             "hw_conduit,OUT2,1,OUT1,EGG,300,300,40,40,CONC,",
+            "hw_conduit,OUT2,2,OUT1,RECT,900,1200,40,40,CONC,Rect Culvert",
         });
+        // A box family with separate width and height fields is matched on both.
+        drawing.AddFamily(drawing.PartsListId, "Rect Culvert", DomainType.Pipe, PartType.Pipe, SweptShapeType.BoxCulvert,
+            new PartSize { Name = "1200 x 600", SizeDataRecord = new PartDataRecord(new PartDataField(PartContextType.Width, 1200), new PartDataField(PartContextType.Height, 600)) },
+            new PartSize { Name = "1200 x 900", SizeDataRecord = new PartDataRecord(new PartDataField(PartContextType.Width, 1200), new PartDataField(PartContextType.Height, 900)) });
         var withConduit = RunImport(path);
         var pipe = Parts<Pipe>(drawing, NetworkNamed(drawing, "outfall (1)").GetPipeIds())["OUT1.1"];
         Assert.Equal(("Concrete Pipe", "300 mm"), (pipe.PartFamilyName, pipe.PartSizeName));
+        Assert.Equal("1200 x 900", Parts<Pipe>(drawing, NetworkNamed(drawing, "outfall (1)").GetPipeIds())["OUT2.2"].PartSizeName);
         Assert.Contains(string.Format(Translation.Error_ImportFamilyNotFound, "OUT1.1", "Vitrified Clay", "Concrete Pipe"), withConduit.ImportPipeErrors);
         Assert.Contains(string.Format(Translation.Error_ImportNoFamilyMatch, "OUT2.1", "EGG", "CONC", "Concrete Pipe"), withConduit.ImportPipeErrors);
     }

@@ -180,8 +180,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         }
 
         /// <summary>
-        /// The applyRules argument is accepted but not passed on; the structure is always added
-        /// with false.
+        /// The applyRules argument is passed on, so the layout rules run only when it is true.
         /// </summary>
         public static void AddStructureToNetwork(ObjectId netId, ObjectId partFamilyId, ObjectId partSizeId, Point3d loc, double rot, ref ObjectId structId, Boolean applyRules)
         {
@@ -192,7 +191,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                     Autodesk.Civil.DatabaseServices.Network N = (Autodesk.Civil.DatabaseServices.Network)netId.GetObject(OpenMode.ForWrite);
                     // structId is filled in by AddStructure. If the call throws, the error is only
                     // logged and structId keeps whatever value the caller passed in.
-                    N.AddStructure(partFamilyId, partSizeId, loc, rot, ref structId, false);
+                    N.AddStructure(partFamilyId, partSizeId, loc, rot, ref structId, applyRules);
                     tr.Commit();
                 }
                 catch (System.Exception ex)

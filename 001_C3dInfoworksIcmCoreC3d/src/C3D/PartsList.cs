@@ -269,7 +269,7 @@ public partial class PartsList
                 {
                     try
                     {
-                        objId = FindClosestMatchingHeightWidthPipe(oPartFamily, partHeight, partWidth, widthMismatches.Min(), widthMismatches.Min());
+                        objId = FindClosestMatchingHeightWidthPipe(oPartFamily, partHeight, partWidth, heightMismatches.Min(), widthMismatches.Min());
                         found = true;
                     }
                     catch (Exception ex)
@@ -410,9 +410,9 @@ public partial class PartsList
                             catch (Exception e)
                             {
                                 double widthHeight = 0;
-                                double.TryParse(dataRecord.GetDataFieldBy(PartContextType.Width).Value.ToString(), out widthHeight);
+                                double.TryParse(dataRecord.GetDataFieldBy(PartContextType.Height).Value.ToString(), out widthHeight);
                                 C3d_InfoworksIcm_Core.Logger.Logger.AddToDebugLog(true, "FindClosestMatchingHeightWidthPipe", $"****Testing Part Sizes to find closest match - TryWidthHeight: {widthHeight} MinWidthHeight: {minHeightValue} {e.Message}{Environment.NewLine}{e.StackTrace}");
-                                if (widthHeight == minHeightValue)
+                                if (Math.Abs(widthHeight - partHeight) == minHeightValue)
                                 {
                                     objId = partSize.ObjectId;
                                     found = true;

@@ -396,9 +396,9 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 Point3d midPointC = new Point3d(crv.EvaluatePoint(0.5).X, crv.EvaluatePoint(0.5).Y, 0);
                 Point3d endPointC = new Point3d(oPipe.EndPoint.X, oPipe.EndPoint.Y, 0);
 
-                // After this swap startPointC is the higher end and endPointC the lower or equal
+                // After this swap startPointC is the higher or equal end and endPointC the lower
                 // end, which matches the upstream rule used elsewhere.
-                if (oPipe.StartPoint.Z > oPipe.EndPoint.Z)
+                if (oPipe.StartPoint.Z >= oPipe.EndPoint.Z)
                 {
                     startPointC = new Point3d(oPipe.StartPoint.X, oPipe.StartPoint.Y, 0);
                     endPointC = new Point3d(oPipe.EndPoint.X, oPipe.EndPoint.Y, 0);
