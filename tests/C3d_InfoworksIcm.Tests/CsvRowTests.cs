@@ -85,6 +85,19 @@ public class CsvRowTests
         Assert.Equal(NodeType.Manhole, row.NodeType);
         Assert.Equal(4, row.Y);
         Assert.Equal(ConnectionType.None, row.ConnectionType);
+
+        var nested = new NestedRow();
+        nested.AssignValuesFromCsv(new[] { "node_id", "After" }, new[] { "MH8", "read" });
+        Assert.Equal(("MH8", "read"), (nested.Node.NodeId, nested.After));
+    }
+
+    /// <summary>
+    /// A row with a property that is itself a row, followed by a plain one.
+    /// </summary>
+    public class NestedRow : C3d_InfoworksIcm_Core.IcmObjects.IcmObjectBase
+    {
+        public HwNodeImport Node { get; set; }
+        public string After { get; set; }
     }
 
     [Fact]

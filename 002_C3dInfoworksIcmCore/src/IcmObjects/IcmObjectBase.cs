@@ -336,7 +336,7 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
                                 strReturn = "{" + strReturn + "}";
                             }
 
-                            strReturn = "\"" + strReturn + "\"";
+                            strReturn = "\"" + strReturn.Replace("\"", "\"\"") + "\"";
                         }
                     }
                     break;
@@ -381,30 +381,14 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
             for (int col = 0; col < properties.Length; col++)
             {
                 // A property whose type derives from IcmObjectBase is filled from a fresh
-                // instance. Its values are the run of columns starting at the current property
-                // index, one per public property of the nested type, and are taken by position
-                // rather than by header.
+                // instance, which finds its own columns of the same row by header.
                 if (properties[col].PropertyType.IsSubclassOf(typeof(IcmObjectBase)))
                 {
                     object valObject = Activator.CreateInstance(properties[col].PropertyType);
-                    var propertiesNew = valObject.GetType().GetProperties();
 
-                    List<string> propertyValuesNew = new List<string>();
-
-                    for (int i = 0; i < propertiesNew.Length; i++)
-                    {
-                        // propertyValues must hold at least col + propertiesNew.Length entries, or
-                        // this indexing throws.
-                        propertyValuesNew.Add(propertyValues[col + i]);
-                    }
-
-                    valObject.GetType().GetMethod("AssignValuesFromCsv", new Type[] { typeof(string[]), typeof(string[]) }).Invoke(valObject, new object[] { headerValues.ToArray(), propertyValuesNew.ToArray() });
+                    valObject.GetType().GetMethod("AssignValuesFromCsv", new Type[] { typeof(string[]), typeof(string[]) }).Invoke(valObject, new object[] { headerValues.ToArray(), propertyValues.ToArray() });
 
                     properties[col].SetValue(this, valObject);
-
-                    // The outer index is moved past the columns taken by the nested object, so
-                    // those columns are not read again as properties of this object.
-                    col += propertiesNew.Length;
                 }
                 else
                 {
@@ -1153,6 +1137,7 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
             {
                 string message = $"Error parsing value to Long: Property {property.Name} on row {row.ToString()}. Value is {propertyValues[row]}.";
                 message += Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace;
+                Logger.Logger.AddToDebugLog(true, "ParseLongs", message);
             }
         }
         /// <summary>
@@ -1168,6 +1153,7 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
             catch (Exception ex)
             {
                 string message = $"Error parsing value to Integer: Property {property.Name} on row {row.ToString()}. Value is {propertyValues[row]}.{Environment.NewLine}{Environment.NewLine}{ex.Message}";
+                Logger.Logger.AddToDebugLog(true, "ParseIntegers", message);
             }
         }
         /// <summary>
@@ -1184,6 +1170,7 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
             catch (Exception ex)
             {
                 string message = $"Error parsing value to Double: Property {property.Name} on row {row.ToString()}. Value is {propertyValues[row]}.{Environment.NewLine}{Environment.NewLine}{ex.Message}" ;
+                Logger.Logger.AddToDebugLog(true, "ParseDoubles", message);
             }
         }
         /// <summary>
@@ -1198,6 +1185,7 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
             catch (Exception ex)
             {
                 string message = $"Error setting value as string: Property {property.Name} on row {row.ToString()}. Value is {propertyValues[row]}.{Environment.NewLine}{Environment.NewLine}{ex.Message}";
+                Logger.Logger.AddToDebugLog(true, "SetValueAsString", message);
             }
         }
 

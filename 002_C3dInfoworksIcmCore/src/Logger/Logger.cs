@@ -127,10 +127,10 @@ public static class Logger
     
     public static void AddToDebugLog(bool addDateTime, string logLocation, List<string> logMessage)
     {
-        // Unlike the string overload, this does not create the folder, so it throws if
-        // LogFileDirectory is missing.
+        // Creates the folder, as the string overload does.
         if(Constructors.DebugMode && Constructors.LogFileDirectory != null)
         {
+            Directory.CreateDirectory(Constructors.LogFileDirectory);
             using (StreamWriter w = File.AppendText(CreateDebugLogFileNm()))
             {
                 Log(addDateTime, logLocation, logMessage, w);
