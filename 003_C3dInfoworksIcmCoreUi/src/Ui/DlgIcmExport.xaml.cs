@@ -44,7 +44,7 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
         {
             if (Keyboard.IsKeyDown(Key.F5) && Keyboard.IsKeyDown(Key.Left) && Keyboard.IsKeyDown(Key.Right))
             {
-                // Resets the fields and the image position on every trigger.
+                // Resets the speed and the image position on every trigger.
                 EeSetDefaults();
 
                 if (!eePlaying)
@@ -58,6 +58,7 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
                 }
                 else
                 {
+                    eePlaying = false;
                     eeTimer.Stop();
                 }
             }
@@ -65,9 +66,12 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
 
         private void EeTimerEvent1(object sender, EventArgs e)
         {
-            if (Canvas.GetRight(ImgEasterEgg1) > 600)
+            if (Canvas.GetLeft(ImgEasterEgg1) > 600)
             {
-                eeTimer.Tick -= EeTimerEvent1;
+                // The timer that ticked is stopped, which may be an earlier one than eeTimer.
+                ((DispatcherTimer)sender).Tick -= EeTimerEvent1;
+                ((DispatcherTimer)sender).Stop();
+                eePlaying = false;
                 return;
             }
 
@@ -78,8 +82,6 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
 
         private void EeSetDefaults()
         {
-            eePlaying = false;
-
             // Overrides the initial 16. At 10 px per tick and 50 ticks a second, the image moves
             // 500 px per second.
             eeSpeed = 10;

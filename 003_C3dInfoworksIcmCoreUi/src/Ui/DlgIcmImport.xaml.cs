@@ -57,6 +57,7 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
                 }
                 else
                 {
+                    eePlaying = false;
                     eeTimer.Stop();
                 }
             }
@@ -64,10 +65,13 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
 
         private void EeTimerEvent1(object sender, EventArgs e)
         {
-            // Removing the handler leaves the timer running with nothing attached.
-            if (Canvas.GetRight(ImgEasterEgg1) > 600)
+            // Once the image is past 600 px from the left, its timer stops.
+            if (Canvas.GetLeft(ImgEasterEgg1) > 600)
             {
-                eeTimer.Tick -= EeTimerEvent1;
+                // The timer that ticked is stopped, which may be an earlier one than eeTimer.
+                ((DispatcherTimer)sender).Tick -= EeTimerEvent1;
+                ((DispatcherTimer)sender).Stop();
+                eePlaying = false;
                 return;
             }
 
@@ -77,8 +81,6 @@ namespace C3d_InfoworksIcm_CoreUi.Ui
 
         private void EeSetDefaults()
         {
-            eePlaying = false;
-
             // Overrides the initial 16. At 10 px per tick and 50 ticks a second, the image moves
             // 500 px per second.
             eeSpeed = 10;

@@ -28,7 +28,7 @@ namespace C3d_InfoworksIcm_CoreUi.UiConverters
                 case ErrorCodeEnums.PartsListError.PartsListNameUpdated:
                     return Localization.Translation.Tooltip_PartsListError_NameUpdated;
                 default:
-                    return Localization.Translation.Tooltip_PipeFamilyError_None;
+                    return Localization.Translation.Tooltip_PartsListError_None;
 
             }
 

@@ -28,7 +28,7 @@ namespace C3d_InfoworksIcm_CoreUi.UiConverters
                 case ErrorCodeEnums.StructureFamilyError.ImportApplied:
                     return Translation.Tooltip_StructureFamilyError_Import;
                 default:
-                    return Translation.Tooltip_PipeFamilyError_None;
+                    return Translation.Tooltip_StructureFamilyError_None;
 
             }
         }
