@@ -18,25 +18,10 @@ using V = C3d_InfoworksIcm_Core.Constructors;
 using Autodesk.AutoCAD.DatabaseServices;
 using System.Diagnostics;
 using System.Windows.Interop;
-using C3d_InfoworksIcm_Core.Common;
 using System;
-using System.Diagnostics;
 using System.IO;
 using static C3d_InfoworksIcm_Core.Constructors;
 using System.Threading;
-using C3d_InfoworksIcm_Core.Logger;
-using C3d_InfoworksIcm_CoreC3d.ACA;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.EditorInput;
-using C3d_InfoworksIcm_CoreC3d.C3D;
-using C3d_InfoworksIcm_CoreC3d.Settings;
-using C3d_InfoworksIcm_CoreC3d.ViewModels;
-using Autodesk.Civil.ApplicationServices;
-using C3d_InfoworksIcm_CoreUi.Localization;
-using C3d_InfoworksIcm_CoreUi.ViewModels;
-using C3d_InfoworksIcm_CoreUi.Ui;
-using static C3d_InfoworksIcm_Core.Constructors;
 
 namespace C3d_InfoworksIcm_CoreC3d
 {
@@ -65,9 +50,7 @@ namespace C3d_InfoworksIcm_CoreC3d
                 CreateAndImportPropertySets = icmSettings.ImportCreateAndImportPropertySets
             };
             
-            var window = new DlgIcmImport(vmIcmImport)
-            {
-            };
+            var window = new DlgIcmImport(vmIcmImport);
 
 			// Created before the window is shown, so the handle may still be zero at this point.
 			vmIcmImport.WindowHandle = new System.Windows.Interop.WindowInteropHelper(window).Handle;
@@ -117,9 +100,7 @@ namespace C3d_InfoworksIcm_CoreC3d
 						vmIcmImport.ImportPipeErrors, vmIcmImport.ImportStructureErrors);
 				}
 
-                var windowLogger = new DlgIcmImportErrorReport(vmIcmImport)
-                {
-                };
+                var windowLogger = new DlgIcmImportErrorReport(vmIcmImport);
 
 				vmIcmImport.WindowHandle = new System.Windows.Interop.WindowInteropHelper(windowLogger).Handle;
 
@@ -162,10 +143,7 @@ namespace C3d_InfoworksIcm_CoreC3d
             };
 
 
-            var window = new DlgIcmExport(vmIcmExport)
-            {
-
-            };
+            var window = new DlgIcmExport(vmIcmExport);
 
 			vmIcmExport.WindowHandle = new System.Windows.Interop.WindowInteropHelper(window).Handle;
 
@@ -186,9 +164,7 @@ namespace C3d_InfoworksIcm_CoreC3d
                     doc.Name, vmIcmExport.ExportPipeErrors,
                     vmIcmExport.ExportStructureErrors);
 
-                var windowLogger = new DlgIcmExportErrorReport(vmIcmExport)
-                {
-                };
+                var windowLogger = new DlgIcmExportErrorReport(vmIcmExport);
 
 				vmIcmExport.WindowHandle = new System.Windows.Interop.WindowInteropHelper(windowLogger).Handle;
 
@@ -221,14 +197,9 @@ namespace C3d_InfoworksIcm_CoreC3d
         [CommandMethod("IcmAbout")]
         public void IcmAbout()
         {
-            var vmAbout = new VmIcmAbout
-            {
-                
-            };
+            var vmAbout = new VmIcmAbout();
 
-            var window = new DlgAbout(vmAbout)
-            {
-            };
+            var window = new DlgAbout(vmAbout);
 
 			vmAbout.WindowHandle = new System.Windows.Interop.WindowInteropHelper(window).Handle;
 
@@ -275,9 +246,7 @@ namespace C3d_InfoworksIcm_CoreC3d
             var vm = new VmIcmConfiguration();
             vm.InitializeVm(true);
 
-            var window = new DlgIcmPartMappingConfigurations(vm)
-            {
-            };
+            var window = new DlgIcmPartMappingConfigurations(vm);
 
             Application.ShowModalWindow(Application.MainWindow.Handle, window, false);
       
