@@ -29,7 +29,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ACAD
                 // AppName
                 // XData String
                 var rb = new ResultBuffer(
-                    new TypedValue(1001, "InfoworksIcmConverter-MultiSegConduit"),
+                    new TypedValue((int)DxfCode.ExtendedDataRegAppName, "InfoworksIcmConverter-MultiSegConduit"),
                     new TypedValue((int)DxfCode.ExtendedDataAsciiString, groupObjectNumber)
                 );
 

@@ -12,13 +12,13 @@ namespace C3d_InfoworksIcm_CoreC3d.ACAD
         public static void ZoomObjects(ObjectIdCollection idCol)
         {
             using Transaction tr = Commands.db.TransactionManager.StartTransaction();
-            using (var tbl = Commands.ed.GetCurrentView())
+            using (var view = Commands.ed.GetCurrentView())
             {
                 // These steps build the display-to-world matrix from the view's direction, target
                 // and twist; its inverse brings the extents into view coordinates.
-                Matrix3d worldToDCS = Matrix3d.PlaneToWorld(tbl.ViewDirection);
-                worldToDCS = Matrix3d.Displacement(tbl.Target - Point3d.Origin) * worldToDCS;
-                worldToDCS = Matrix3d.Rotation(-tbl.ViewTwist, tbl.ViewDirection, tbl.Target) * worldToDCS;
+                Matrix3d worldToDCS = Matrix3d.PlaneToWorld(view.ViewDirection);
+                worldToDCS = Matrix3d.Displacement(view.Target - Point3d.Origin) * worldToDCS;
+                worldToDCS = Matrix3d.Rotation(-view.ViewTwist, view.ViewDirection, view.Target) * worldToDCS;
                 worldToDCS = worldToDCS.Inverse();
 
                 Extents3d extents = ((Entity)tr.GetObject(idCol[0], OpenMode.ForRead)).GeometricExtents;
@@ -26,28 +26,28 @@ namespace C3d_InfoworksIcm_CoreC3d.ACAD
 
                 for (int i = 1; i < idCol.Count; i++)
                 {
-                    Extents3d ext2 = ((Entity)tr.GetObject(idCol[i], OpenMode.ForRead)).GeometricExtents;
-                    ext2.TransformBy(worldToDCS);
-                    extents.AddExtents(ext2);
+                    Extents3d entityExtents = ((Entity)tr.GetObject(idCol[i], OpenMode.ForRead)).GeometricExtents;
+                    entityExtents.TransformBy(worldToDCS);
+                    extents.AddExtents(entityExtents);
                 }
 
-                double num1 = tbl.Width / tbl.Height;
-                double num2 = extents.MaxPoint.X - extents.MinPoint.X;
-                double num3 = extents.MaxPoint.Y - extents.MinPoint.Y;
+                double ratio = view.Width / view.Height;
+                double width = extents.MaxPoint.X - extents.MinPoint.X;
+                double height = extents.MaxPoint.Y - extents.MinPoint.Y;
 
                 // Grows the height to keep the view's aspect ratio when the extents are wider than
                 // the view. Example: a ratio of 2 with extents 100 by 20 gives a height of 50.
-                if (num2 > (num3 * num1))
+                if (width > (height * ratio))
                 {
-                    num3 = num2 / num1;
+                    height = width / ratio;
                 }
 
-                var point2 = new Point2d((extents.MaxPoint.X + extents.MinPoint.X) / 2.0, (extents.MaxPoint.Y + extents.MinPoint.Y) / 2.0);
-                tbl.Height = num3;
-                tbl.Width = num2;
-                tbl.CenterPoint = point2;
+                var center = new Point2d((extents.MaxPoint.X + extents.MinPoint.X) / 2.0, (extents.MaxPoint.Y + extents.MinPoint.Y) / 2.0);
+                view.Height = height;
+                view.Width = width;
+                view.CenterPoint = center;
 
-                Commands.ed.SetCurrentView(tbl);
+                Commands.ed.SetCurrentView(view);
                 tr.Commit();
             }
         }
