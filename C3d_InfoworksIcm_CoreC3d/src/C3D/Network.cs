@@ -125,7 +125,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                 Autodesk.Civil.DatabaseServices.Network N = (Autodesk.Civil.DatabaseServices.Network)netId.GetObject(OpenMode.ForRead);
                 // The handle stays the same across save and reopen, unlike the ObjectId, so it
                 // works as a lasting reference.
-                return ((Autodesk.AutoCAD.DatabaseServices.DBObject)N).Handle;
+                return N.Handle;
             }
         }
 
@@ -282,10 +282,10 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
             ObjectId id = ObjectId.Null;
             using (Transaction tr = Commands.doc.TransactionManager.StartTransaction())
             {
-                ObjectIdCollection idsx = Commands.CivilDoc.GetPipeNetworkIds();
-                foreach (ObjectId x in idsx)
+                ObjectIdCollection networkIds = Commands.CivilDoc.GetPipeNetworkIds();
+                foreach (ObjectId networkId in networkIds)
                 {
-                    Autodesk.Civil.DatabaseServices.Network N = (Autodesk.Civil.DatabaseServices.Network)x.GetObject(OpenMode.ForRead);
+                    Autodesk.Civil.DatabaseServices.Network N = (Autodesk.Civil.DatabaseServices.Network)networkId.GetObject(OpenMode.ForRead);
                     ObjectIdCollection ids = N.GetStructureIds();
                     for (int n = 0; n < ids.Count; n++)
                     {
@@ -313,10 +313,10 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
             ObjectId id = ObjectId.Null;
             using (Transaction tr = Commands.doc.TransactionManager.StartTransaction())
             {
-                ObjectIdCollection idsx = Commands.CivilDoc.GetPipeNetworkIds();
-                foreach (ObjectId x in idsx)
+                ObjectIdCollection networkIds = Commands.CivilDoc.GetPipeNetworkIds();
+                foreach (ObjectId networkId in networkIds)
                 {
-                    Autodesk.Civil.DatabaseServices.Network N = (Autodesk.Civil.DatabaseServices.Network)x.GetObject(OpenMode.ForRead);
+                    Autodesk.Civil.DatabaseServices.Network N = (Autodesk.Civil.DatabaseServices.Network)networkId.GetObject(OpenMode.ForRead);
                     ObjectIdCollection ids = N.GetPipeIds();
                     for (int n = 0; n < ids.Count; n++)
                     {
