@@ -478,9 +478,9 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
 
                     // Skips this pipe if an earlier pass already added it as a sibling.
                     bool trip = false;
-                    foreach (var icmpiex in icmPipeExportsList)
+                    foreach (var icmPipeExport in icmPipeExportsList)
                     {
-                        if (icmpiex.Name == p.Name)
+                        if (icmPipeExport.Name == p.Name)
                         {
                             trip = true;
                             break;
@@ -550,8 +550,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d pt = pipe.StartPoint;
-                return pt.Z;
+                return pipe.StartPoint.Z;
             }
             catch (System.Exception e)
             {
@@ -564,8 +563,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d pt = pipe.StartPoint;
-                return pt.Y;
+                return pipe.StartPoint.Y;
             }
             catch (System.Exception e)
             {
@@ -578,8 +576,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d pt = pipe.StartPoint;
-                return pt.X;
+                return pipe.StartPoint.X;
             }
             catch (System.Exception e)
             {
@@ -592,8 +589,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d pt = pipe.EndPoint;
-                return pt.Z;
+                return pipe.EndPoint.Z;
             }
             catch (System.Exception e)
             {
@@ -606,8 +602,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d pt = pipe.EndPoint;
-                return pt.Y;
+                return pipe.EndPoint.Y;
             }
             catch (System.Exception e)
             {
@@ -620,8 +615,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d pt = pipe.EndPoint;
-                return pt.X;
+                return pipe.EndPoint.X;
             }
             catch (System.Exception e)
             {
@@ -781,7 +775,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                     hwConduit.DsNodeId = tempStructName;
 
                     // Add to error list
-                    errorList.Add((String.Format(C3d_InfoworksIcm_CoreUi.Localization.Translation.Error_MissingDownstreamStructure, pipe.Name, hwNode.AssetId)));
+                    errorList.Add(String.Format(C3d_InfoworksIcm_CoreUi.Localization.Translation.Error_MissingDownstreamStructure, pipe.Name, hwNode.AssetId));
 
                 }
                 if (hwConduit.UsNodeId == "")
@@ -824,7 +818,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
                     hwConduit.UsNodeId = tempStructName;
 
                     // Add to error list
-                    errorList.Add((String.Format(C3d_InfoworksIcm_CoreUi.Localization.Translation.Error_MissingUpstreamStructure, pipe.Name, hwNode.AssetId)));
+                    errorList.Add(String.Format(C3d_InfoworksIcm_CoreUi.Localization.Translation.Error_MissingUpstreamStructure, pipe.Name, hwNode.AssetId));
 
                 }
 
