@@ -157,11 +157,9 @@ public partial class PartsList
                     // skipped.
                     if (structPart.PartType == PartType.Structure)
                     {
-                        var oPartFamily = structPart;
-
                         // structures are usually only 1 size
-                        PartSize oPartSize = oPartFamily[0].GetObject(OpenMode.ForRead) as PartSize;
-                        prtFmlyId = oPartFamily.ObjectId;
+                        PartSize oPartSize = structPart[0].GetObject(OpenMode.ForRead) as PartSize;
+                        prtFmlyId = structPart.ObjectId;
                         prtSizId = oPartSize.ObjectId;
                         prtName = oPartSize.Name;
                         structStyleId = oPartSize.PartStyleId;

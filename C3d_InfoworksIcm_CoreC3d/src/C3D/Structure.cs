@@ -272,8 +272,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d _location = structure.Position;
-                return _location.X;
+                return structure.Position.X;
             }
             catch (Exception)
             {
@@ -285,8 +284,7 @@ namespace C3d_InfoworksIcm_CoreC3d.C3D
         {
             try
             {
-                Point3d _location = structure.Position;
-                return _location.Y;
+                return structure.Position.Y;
             }
             catch (Exception)
             {
