@@ -32,7 +32,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
         /// Does nothing when a definition with this name already exists, so repeated calls keep the
         /// first description and filter.
         /// </summary>
-        public static async void CreatePropertySet(string propSetName, string propSetDesc, string propSetAppliesTo)
+        public static void CreatePropertySet(string propSetName, string propSetDesc, string propSetAppliesTo)
         {
             using (Transaction tr = Commands.doc.TransactionManager.StartTransaction())
             {
@@ -76,7 +76,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
         /// an existing property keeps its description and type. Returns without change if the set
         /// does not exist.
         /// </summary>
-        public static async void CreatePropertySetDefinitions(string propSetName, Generic.List<CsvProperty> listOfProperties)
+        public static void CreatePropertySetDefinitions(string propSetName, Generic.List<CsvProperty> listOfProperties)
         {
             using (Transaction tr = Commands.doc.TransactionManager.StartTransaction())
             {
@@ -162,11 +162,11 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
                 {
                     var alreadyExistingPSet = false;
 
-                    foreach (ObjectId pi in availablePSetIds)
+                    foreach (ObjectId pSetId in availablePSetIds)
                     {
-                        var xp = (PropertySet)pi.GetObject(OpenMode.ForRead);
+                        var pSet = (PropertySet)pSetId.GetObject(OpenMode.ForRead);
 
-                        if (xp.PropertySetDefinitionName != PropertySetName) continue;
+                        if (pSet.PropertySetDefinitionName != PropertySetName) continue;
 
                         alreadyExistingPSet = true;
                         break;
@@ -237,11 +237,11 @@ namespace C3d_InfoworksIcm_CoreC3d.ACA
 
                 if (availablePSetIds.Count > 0)
                 {
-                    foreach (ObjectId pi in availablePSetIds)
+                    foreach (ObjectId pSetId in availablePSetIds)
                     {
                         try
                         {
-                            var entPSet = (PropertySet)pi.GetObject(OpenMode.ForRead);
+                            var entPSet = (PropertySet)pSetId.GetObject(OpenMode.ForRead);
 
                             if (entPSet.PropertySetDefinitionName != propSetName)
                                 continue;

@@ -27,23 +27,23 @@ namespace C3d_InfoworksIcm_CoreC3d.Extensions
                 DictionaryPropertySetDefinitions dpsd = new DictionaryPropertySetDefinitions(db);
                 if (dpsd.Has(propSetName, tr) == false)
                 {
-                    PropertySetDefinition dpsdf = new PropertySetDefinition();
-                    dpsdf.SetToStandard(db);
-                    dpsdf.SubSetDatabaseDefaults(db);
-                    dpsdf.Description = propSetDesc;
-                    dpsdf.AlternateName = propSetName;
-                    dpsdf.IsLocked = false;
-                    dpsdf.IsVisible = true;
-                    dpsdf.IsWriteable = true;
+                    PropertySetDefinition def = new PropertySetDefinition();
+                    def.SetToStandard(db);
+                    def.SubSetDatabaseDefaults(db);
+                    def.Description = propSetDesc;
+                    def.AlternateName = propSetName;
+                    def.IsLocked = false;
+                    def.IsVisible = true;
+                    def.IsWriteable = true;
 
 
                     StringCollection coll = new StringCollection();
                     coll.Add(propSetAppliesTo);
                     // The filter holds just the single class name passed in, so the new set
                     // attaches only to that object type.
-                    dpsdf.SetAppliesToFilter(coll, false);
-                    dpsd.AddNewRecord(propSetName, dpsdf);
-                    tr.AddNewlyCreatedDBObject(dpsdf, true);
+                    def.SetAppliesToFilter(coll, false);
+                    dpsd.AddNewRecord(propSetName, def);
+                    tr.AddNewlyCreatedDBObject(def, true);
                 }
 
                 // Looked up after the possible insert, so an existing set and a newly created one
