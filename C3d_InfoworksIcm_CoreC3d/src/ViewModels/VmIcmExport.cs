@@ -411,8 +411,8 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 			// Check if CSV file exists and ask user to override.
 			if (File.Exists(CsvWriteFullPath))
 			{
-				JalranixMessageBox.JalranixMessageBoxResults abr = UiUtility.ShowMessageBoxQuestion(WindowHandle, Translation.ExportErrorMessageCsvExists, Translation.ExportErrorMessageCsvExistsQuestion);
-				if (abr == JalranixMessageBox.JalranixMessageBoxResults.No)
+				JalranixMessageBox.JalranixMessageBoxResults answer = UiUtility.ShowMessageBoxQuestion(WindowHandle, Translation.ExportErrorMessageCsvExists, Translation.ExportErrorMessageCsvExistsQuestion);
+				if (answer == JalranixMessageBox.JalranixMessageBoxResults.No)
 				{
 					ExitWithoutWrite = true;
 					return;
@@ -491,7 +491,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 			// Declared outside the loop and passed by ref, so each pipe's call sees the value left
 			// by the previous pipe, in the order GetIcmPipeExports returns them. Moving it inside
 			// the loop would reset it for every pipe.
-			int linkFromNodeToChainageDifference = 0;
+			int tempStructureCnt = 0;
 			foreach (IcmPipeExport icmPipeExport in icmPipesToExport)
 			{
 				IcmConfigPipePartFamily matchingConfigPipePartFamily = new IcmConfigPipePartFamily();
@@ -528,7 +528,7 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 				}
 
 				List<HwNodeExport> generatedNodesForExport = new List<HwNodeExport>();
-				ConduitCollExport.Add(Pipe.PreparePipeForExport(icmPipeExport.Pipe.ObjectId, SelectedSystemType, icmPipeExport.LinkSuffix, matchingConfigPipePartFamily, this.CurvePipeMode, tessSegFactor, ref generatedNodesForExport, ref linkFromNodeToChainageDifference, ref returnedLog));
+				ConduitCollExport.Add(Pipe.PreparePipeForExport(icmPipeExport.Pipe.ObjectId, SelectedSystemType, icmPipeExport.LinkSuffix, matchingConfigPipePartFamily, this.CurvePipeMode, tessSegFactor, ref generatedNodesForExport, ref tempStructureCnt, ref returnedLog));
 
 				// Nodes produced while preparing pipes are appended after every structure node.
 				// The node list therefore holds structures first, then generated nodes, and the
@@ -557,8 +557,8 @@ namespace C3d_InfoworksIcm_CoreC3d.ViewModels
 			#endregion HwNode
 
 			#region HwConduit
-			CsvWriter<HwConduitExport> csvWriterHwCondit = new CsvWriter<HwConduitExport>();
-			csvWriterHwCondit.WriteHwConduit(ConduitCollExport, CsvWriteFullPath);
+			CsvWriter<HwConduitExport> csvWriterHwConduit = new CsvWriter<HwConduitExport>();
+			csvWriterHwConduit.WriteHwConduit(ConduitCollExport, CsvWriteFullPath);
 
 			#endregion HwConduit
 			// Counts come from the accumulated lists. For example, 10 structures plus 2 generated
