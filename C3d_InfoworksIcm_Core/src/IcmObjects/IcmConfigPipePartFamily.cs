@@ -162,8 +162,7 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
         /// </summary>
         public int CompareTo(IcmConfigPipePartFamily o)
         {
-            var x = this; var y = o;
-            return string.Compare(x.PartFamily, y.PartFamily);
+            return string.Compare(PartFamily, o.PartFamily);
         }
     }
 }
