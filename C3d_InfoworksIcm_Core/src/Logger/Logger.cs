@@ -113,11 +113,8 @@ public static class Logger
     {
         if (Constructors.DebugMode && Constructors.LogFileDirectory != null)
         {
-            if (Constructors.DebugMode)
-            {
-                // Creates the folder so the first debug write does not throw on a new machine.
-                Directory.CreateDirectory(Constructors.LogFileDirectory);
-            }
+            // Creates the folder so the first debug write does not throw on a new machine.
+            Directory.CreateDirectory(Constructors.LogFileDirectory);
             using (StreamWriter w = File.AppendText(CreateDebugLogFileNm()))
             {
                 Log(addDateTime, logLocation, logMessage, w);
@@ -162,9 +159,9 @@ public static class Logger
         w.WriteLine("  L:" + logLocation);
         // Each message gets its own "M:" line under one location; an empty list writes only the
         // header and the L: line.
-        foreach (var logger in logMessage)
+        foreach (var message in logMessage)
         {
-            w.WriteLine("  M:" + logger);
+            w.WriteLine("  M:" + message);
         }
         w.WriteLine("-------------------------------");
     }
@@ -173,9 +170,9 @@ public static class Logger
     {
         // An empty list still writes the heading and separator, so the section always appears.
         w.WriteLine(Environment.NewLine + "Pipe Errors: ");
-        foreach (var logger in logMessage)
+        foreach (var message in logMessage)
         {
-            w.WriteLine("    " + logger);
+            w.WriteLine("    " + message);
         }
         w.WriteLine("-------------------------------");
     }
@@ -183,9 +180,9 @@ public static class Logger
     public static void StructLog(List<string> logMessage, TextWriter w)
     {
         w.WriteLine(Environment.NewLine + "Structure Errors: ");
-        foreach (var logger in logMessage)
+        foreach (var message in logMessage)
         {
-            w.WriteLine("    " + logger);
+            w.WriteLine("    " + message);
         }
         w.WriteLine("-------------------------------");
     }
