@@ -217,97 +217,97 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
         /// ASCII, and the result is trimmed. A null value gives a null string, which concatenates
         /// as an empty cell.
         /// </summary>
-        private string PreProcess(System.Reflection.PropertyInfo properties)
+        private string PreProcess(System.Reflection.PropertyInfo property)
         {
             string strReturn = null;
 
             // The switch is on the short type name. Any new coded enum has to be added here and in
             // AssignValuesFromCsv, or it is written and read back by plain ToString and string
             // assignment.
-            switch (properties.PropertyType.Name)
+            switch (property.PropertyType.Name)
             {
                 case "FlagType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "NodeType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "SystemType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "ConnectionType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "FloodType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "BenchingMethod":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "LinkageBasis":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "InletInputType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
 
                 case "InletType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "SolutionModel":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "CritcalSewerCategory":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "ConduitShape":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "SiteCondition":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "GroundCondition":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "ConduitType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "RoughnessType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "HeadlossType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "DiffusionType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 case "LinkType":
-                    strReturn = ParseEnumForOutput(properties);
+                    strReturn = ParseEnumForOutput(property);
                     break;
 
                 default:
 
-                    if (properties.GetValue(this, null) != null)
+                    if (property.GetValue(this, null) != null)
                     {
-                        strReturn = properties.GetValue(this).ToString();
+                        strReturn = property.GetValue(this).ToString();
 
                         // Folds the dotted and undotted i and other Turkish letters to their ASCII
                         // counterparts. For example, "Çöş" becomes "Cos".
@@ -323,7 +323,6 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
                             .Replace('Ş', 'S')
                             .Replace('Ü', 'U')
                             .Replace('Ğ', 'G')
-                            .Replace("\"", "\"")
                             .Trim();
 
                         // A value containing a comma is wrapped in braces unless it already starts
@@ -349,22 +348,22 @@ namespace C3d_InfoworksIcm_Core.IcmObjects
         /// prefixed with #, and any other member is written by its member name. The value must not
         /// be null, because ToString is called on it directly.
         /// </summary>
-        private string ParseEnumForOutput(System.Reflection.PropertyInfo properties)
+        private string ParseEnumForOutput(System.Reflection.PropertyInfo property)
         {
             string strReturn;
 
-            if (properties.GetValue(this).ToString() == $"None")
+            if (property.GetValue(this).ToString() == "None")
             {
                 strReturn = "";
             }
-            else if (properties.PropertyType.Name == "FlagType")
+            else if (property.PropertyType.Name == "FlagType")
             {
                 // The # prefix is removed again by ParseFlags when the file is read back.
-                strReturn = "#" + properties.GetValue(this).ToString();
+                strReturn = "#" + property.GetValue(this).ToString();
             }
             else
             {
-                strReturn = properties.GetValue(this).ToString();
+                strReturn = property.GetValue(this).ToString();
             }
 
             return strReturn;
