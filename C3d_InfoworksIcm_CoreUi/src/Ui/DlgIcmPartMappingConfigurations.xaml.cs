@@ -24,7 +24,7 @@ public partial class DlgIcmPartMappingConfigurations
         TabCntrl.SelectedIndex = indexRight;
         // The header tab is found by position in the named TabPanel, so it assumes header children
         // line up with Items and that the template keeps the names HeaderPanel and TabScroll.
-        var selectedTab = (TabItem)((Panel)FindVisualChild.FindChild<TabPanel>(TabCntrl, "HeaderPanel")).Children[TabCntrl.SelectedIndex];
+        var selectedTab = (TabItem)FindVisualChild.FindChild<TabPanel>(TabCntrl, "HeaderPanel").Children[TabCntrl.SelectedIndex];
         // The offset assumes every header has the selected tab's width; with widths of 80, moving
         // to index 3 scrolls to 240.
         FindVisualChild.FindChild<ScrollViewer>(TabCntrl, "TabScroll").ScrollToHorizontalOffset(selectedTab.ActualWidth * indexRight);
@@ -33,12 +33,12 @@ public partial class DlgIcmPartMappingConfigurations
 
     private void BtnTabLeft_Click(object sender, RoutedEventArgs e)
     {
-        var indexRight = TabCntrl.SelectedIndex - 1;
+        var indexLeft = TabCntrl.SelectedIndex - 1;
         // Stepping before the first tab wraps to the last.
-        if (indexRight < 0) indexRight = TabCntrl.Items.Count - 1;
-        TabCntrl.SelectedIndex = indexRight;
-        var selectedTab = (TabItem)((Panel)FindVisualChild.FindChild<TabPanel>(TabCntrl, "HeaderPanel")).Children[TabCntrl.SelectedIndex];
-        FindVisualChild.FindChild<ScrollViewer>(TabCntrl, "TabScroll").ScrollToHorizontalOffset(selectedTab.ActualWidth * indexRight);
+        if (indexLeft < 0) indexLeft = TabCntrl.Items.Count - 1;
+        TabCntrl.SelectedIndex = indexLeft;
+        var selectedTab = (TabItem)FindVisualChild.FindChild<TabPanel>(TabCntrl, "HeaderPanel").Children[TabCntrl.SelectedIndex];
+        FindVisualChild.FindChild<ScrollViewer>(TabCntrl, "TabScroll").ScrollToHorizontalOffset(selectedTab.ActualWidth * indexLeft);
         SetBackNextButtonEnabling();
     }
 
