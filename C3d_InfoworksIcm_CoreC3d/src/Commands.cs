@@ -14,7 +14,7 @@ using C3d_InfoworksIcm_CoreUi.Ui;
 using C3d_InfoworksIcm_CoreUi.ViewModels;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using Environment = System.Environment;
-using V = C3d_InfoworksIcm_Core.Constructors;
+using C3d_InfoworksIcm_Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using System.Diagnostics;
 using System.Windows.Interop;
@@ -228,7 +228,7 @@ namespace C3d_InfoworksIcm_CoreC3d
             // Create ErrorLogs based upon the actual drawing path. 
             // This is high priority otherwise the import and export wizard does not
             // have the file save path path for checking.
-            V.ErrorLogDirectory = Path.GetDirectoryName(doc.Name);
+            Constructors.ErrorLogDirectory = Path.GetDirectoryName(doc.Name);
 
             // Settings are rebuilt from the drawing on each command, so values saved in another
             // drawing do not carry over.
